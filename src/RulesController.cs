@@ -83,10 +83,11 @@ public class RulesController : MonoBehaviour
                 return currentRuleNumber;
             }
 
-			string newRuleDescription = oldRuleDescription = rules [i].GetComponent<Rule> ().ruleDescription;
+			string newRuleDescription = rules [i].GetComponent<Rule> ().ruleDescription;
 			if (!newRuleDescription.Equals(oldRuleDescription))
             {
                 currentRuleNumber++;
+                oldRuleDescription = newRuleDescription;
             }
         }                
         return currentRuleNumber;
