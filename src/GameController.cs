@@ -19,6 +19,7 @@ public class GameController : MonoBehaviour
     private float ruleStartTime;
     private int errorsMadeTillLastRule;
     private int currentRuleArrayIndex;
+    private bool levelWon;
 
     /* keep all shapes where the shape name is the shape name (important ot count happening shapes)*/
     public GameObject[] shapes;
@@ -34,7 +35,7 @@ public class GameController : MonoBehaviour
 
         // change current language to the system's language if the language is supported
         SmartCultureInfo systemLanguage = languageManager.GetSupportedSystemLanguage();
-        if (LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
+        if (systemLanguage != null && LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
         {
             languageManager.ChangeLanguage(systemLanguage.languageCode);
         }
@@ -98,6 +99,7 @@ public class GameController : MonoBehaviour
 
         // After every tap, falls back to a lower rule while no shown shape follows the current
         // one.
+        int finishedRuleArrayIndex = currentRuleArrayIndex;
         while (!currentRuleStillApplicable() && currentRuleArrayIndex > 0)
         {
             currentRuleArrayIndex--;
@@ -115,7 +117,7 @@ public class GameController : MonoBehaviour
             // text; index 2 is shown as 3.
             if (gameData.gameMode != GameMode.TimelessExpert && gameData.gameMode != GameMode.Hard)
             {
-                StartCoroutine(animateNewRule(newRuleText));
+                StartCoroutine(animateNewRule(newRuleText, finishedRuleArrayIndex));
             }
             else
             {// only "Follow the following rules"
@@ -123,7 +125,7 @@ public class GameController : MonoBehaviour
 
                 if (rule2 != oldRuleText)
                 {
-                    StartCoroutine(animateNewRule(rule2));                    
+                    StartCoroutine(animateNewRule(rule2, finishedRuleArrayIndex));                    
                 }
             }
         }
@@ -142,9 +144,11 @@ public class GameController : MonoBehaviour
         }
 
         // The round ends when rule 0 matches no shape or all shapes are solved; currentStartRule
-        // advances so the next round starts one rule further.
-        if ((!currentRuleStillApplicable() && currentRuleArrayIndex == 0) || won)
+        // advances so the next round starts one rule further, once: taps before LevelWon loads
+        // do not win again.
+        if (!levelWon && ((!currentRuleStillApplicable() && currentRuleArrayIndex == 0) || won))
         {//found rule set won
+            levelWon = true;
             StartCoroutine(animateLevelWon());
             gameData.currentStartRule++;
         }
@@ -216,14 +220,14 @@ public class GameController : MonoBehaviour
 
 
 
-    IEnumerator animateNewRule(String newRuleText)
+    IEnumerator animateNewRule(String newRuleText, int finishedRuleArrayIndex)
     {
         String eventName = "ruleFinished";
         Dictionary<string, object> eventData = new Dictionary<string, object>();
         eventData.Add("version", GameData.version);
         eventData.Add("time", Time.time - startTime);
-        eventData.Add("rule", rulesController.rules[currentRuleArrayIndex].GetComponent<Rule>().ruleKey);
-        eventData.Add("ruleIndex", currentRuleArrayIndex);
+        eventData.Add("rule", rulesController.rules[finishedRuleArrayIndex].GetComponent<Rule>().ruleKey);
+        eventData.Add("ruleIndex", finishedRuleArrayIndex);
         // Counts only mistakes since the last announced rule; the baseline is moved up right after
         // sending.
         eventData.Add("errorsMade", gameData.errorsMade - errorsMadeTillLastRule);

@@ -15,7 +15,7 @@ public class LevelbonusDisplay : MonoBehaviour
 
         // change current language to the system's language if the language is supported
         SmartCultureInfo systemLanguage = languageManager.GetSupportedSystemLanguage();
-        if (LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
+        if (systemLanguage != null && LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
         {
             languageManager.ChangeLanguage(systemLanguage.languageCode);
         }

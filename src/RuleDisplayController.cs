@@ -19,7 +19,7 @@ public class RuleDisplayController : MonoBehaviour
 
         // change current language to the system's language if the language is supported
         SmartCultureInfo systemLanguage = languageManager.GetSupportedSystemLanguage();
-        if (LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
+        if (systemLanguage != null && LanguageManager.Instance.IsLanguageSupported(systemLanguage.languageCode))
         {
             languageManager.ChangeLanguage(systemLanguage.languageCode);
         }

@@ -32,11 +32,12 @@ namespace SmartLocalization
         }
 
         /// <summary>
-        /// The system's language, from the current UI culture.
+        /// The system's language, from the current UI culture; null when the game ships no file for it.
         /// </summary>
         public SmartCultureInfo GetSupportedSystemLanguage()
         {
-            return new SmartCultureInfo { languageCode = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName };
+            string languageCode = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            return IsLanguageSupported(languageCode) ? new SmartCultureInfo { languageCode = languageCode } : null;
         }
 
         /// <summary>

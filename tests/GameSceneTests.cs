@@ -66,6 +66,8 @@ public class GameSceneTests
         Assert.Equal(1, gameData.errorsMade);
 
         Host.Click("2");
+        // A tap in the second before LevelWon loads wins nothing more.
+        Host.Click("3");
         Host.Wait(Host.settle);
         Assert.Equal("LevelWon", Host.level);
         Assert.Equal(1, gameData.currentStartRule);

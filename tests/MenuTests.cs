@@ -44,6 +44,9 @@ public class MenuTests
         {
             Assert.Equal("Play", PlayLabel("en-US"));
             Assert.Equal("Play", PlayLabel("fr-FR"));
+            Host.Enter("LevelWon");
+            Host.Wait(Host.frame);
+            Assert.Equal(Scene.Label("Statistics.Timeleft") + Scene.Data().time, Scene.Text("Timeleft").text);
             Assert.Equal("Spielen", PlayLabel("de-DE"));
         }
         finally
