@@ -23,7 +23,6 @@ public class BonusDisplay : MonoBehaviour
 
         // Language is switched above before reading labels, so the label comes out translated.
         GameData gameData = GameObject.Find("GameData").GetComponent<GameData>();
-		String oldText = gameObject.GetComponent<Text>().text;
 		String localizedKeyText = LanguageManager.Instance.GetTextValue("Statistics.Bonus");
 		int bonusPoints = 0;
 

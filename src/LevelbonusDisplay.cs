@@ -20,7 +20,6 @@ public class LevelbonusDisplay : MonoBehaviour
             languageManager.ChangeLanguage(systemLanguage.languageCode);
         }
         GameData gameData = GameObject.Find("GameData").GetComponent<GameData>();
-		String oldText = gameObject.GetComponent<Text>().text;
 		// currentStartRule is appended as the bonus; GameController raises it on each win and the
 		// menus reset it to 0.
 		String localizedKeyText = LanguageManager.Instance.GetTextValue("Statistics.Levelbonus");

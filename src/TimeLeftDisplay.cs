@@ -20,7 +20,6 @@ public class TimeLeftDisplay : MonoBehaviour
             languageManager.ChangeLanguage(systemLanguage.languageCode);
         }
         GameData gameData = GameObject.Find("GameData").GetComponent<GameData>();
-		String oldText = gameObject.GetComponent<Text>().text;
 		String localizedKeyText = LanguageManager.Instance.GetTextValue("Statistics.Timeleft");
 		
 
