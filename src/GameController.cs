@@ -46,7 +46,7 @@ public class GameController : MonoBehaviour
 
     void Start()
     {
-        rulesController = GameObject.Find("Rules").GetComponent<RulesController>(); ;
+        rulesController = GameObject.Find("Rules").GetComponent<RulesController>();
         gameData = GameObject.Find("GameData").GetComponent<GameData>();
 
 

@@ -23,7 +23,7 @@ public class TutorialTimer : MonoBehaviour {
 
 		// The cast truncates, so 9.8 seconds left shows as 9 and the final fraction of a second
 		// shows as 0.
-		gameObject.GetComponent<Text> ().text = "" + (int)(timeLeft-(Time.time - startTime))+"";
+		gameObject.GetComponent<Text> ().text = "" + (int)(timeLeft-(Time.time - startTime));
 
 	}
 }

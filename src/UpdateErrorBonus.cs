@@ -9,7 +9,7 @@ public class UpdateErrorBonus : MonoBehaviour {
 
 		// This is the share of allowed errors left unused. For example, 2 of 5 errors made gives
 		// 0.6.
-		bar.maxPercentage = (float)(gameData.errorsAllowed - gameData.errorsMade) / (float)gameData.errorsAllowed;
+		bar.maxPercentage = (float)(gameData.errorsAllowed - gameData.errorsMade) / gameData.errorsAllowed;
 		
 	}
 	

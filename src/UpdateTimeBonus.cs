@@ -11,7 +11,7 @@ public class UpdateTimeBonus : MonoBehaviour {
 		ScoreBarBehavior bar = gameObject.GetComponent<ScoreBarBehavior> ();
 		
 		// A faster finish gives a larger bar. For example, 6 seconds against 15 gives 0.6.
-		bar.maxPercentage = (bonusTime-(float)gameData.timeNeeded) / bonusTime;
+		bar.maxPercentage = (bonusTime-gameData.timeNeeded) / bonusTime;
 		
 	}
 	
