@@ -121,11 +121,11 @@ public class GameController : MonoBehaviour
             }
             else
             {// only "Follow the following rules"
-				String rule2 = string.Format(LanguageManager.Instance.GetTextValue("Rule.Follow"), currentRuleArrayIndex+1);
+				String followRuleText = string.Format(LanguageManager.Instance.GetTextValue("Rule.Follow"), currentRuleArrayIndex+1);
 
-                if (rule2 != oldRuleText)
+                if (followRuleText != oldRuleText)
                 {
-                    StartCoroutine(animateNewRule(rule2, finishedRuleArrayIndex));                    
+                    StartCoroutine(animateNewRule(followRuleText, finishedRuleArrayIndex));                    
                 }
             }
         }

@@ -5,7 +5,7 @@ using SmartLocalization;
 public class TutorialTimer : MonoBehaviour {
 
 	float startTime;
-	float timeLeft = 10;
+	float timeLimit = 10;
 
 	void Start(){
 
@@ -15,7 +15,7 @@ public class TutorialTimer : MonoBehaviour {
 
 	void Update () {
 
-		if (Time.time - startTime > timeLeft) {
+		if (Time.time - startTime > timeLimit) {
 		
 			Application.LoadLevel ("Menu");
 		
@@ -23,7 +23,7 @@ public class TutorialTimer : MonoBehaviour {
 
 		// The cast truncates, so 9.8 seconds left shows as 9 and the final fraction of a second
 		// shows as 0.
-		gameObject.GetComponent<Text> ().text = "" + (int)(timeLeft-(Time.time - startTime));
+		gameObject.GetComponent<Text> ().text = "" + (int)(timeLimit-(Time.time - startTime));
 
 	}
 }
