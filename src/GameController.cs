@@ -259,7 +259,6 @@ public class GameController : MonoBehaviour
             shape.name = "Solved";
         }
 
-        GameData gameData = GameObject.Find("GameData").GetComponent<GameData>();
         // Stored on the persistent GameData so the LevelWon scene can still read it.
         gameData.timeNeeded = Time.time - startTime;
         yield return new WaitForSeconds(1);
